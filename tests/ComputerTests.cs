@@ -3,23 +3,14 @@ using Xunit;
 
 public class ComputerTests : Play
 {
+    // The menu comes up after five clicks the first time, after three once the computer is on.
     const string Database = "mouse 586 446", RecycleBin = "mouse 586 727";
-
-    // Brings up the computer's menu: five clicks the first time, three once it is on.
-    static void Menu(int clicks)
-    {
-        Do("look Computer");
-        for (int i = 0; i < clicks; i++)
-        {
-            Do("click");
-        }
-    }
 
     [Fact]
     public void DatabaseFileRunsThePowerCut()
     {
         Room();
-        Menu(5);
+        Clicks("Computer", 5);
         Assert.True(Shown("Computer Canvas"));
         Assert.True(Shown("Computer Cursor"));
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
@@ -50,7 +41,7 @@ public class ComputerTests : Play
     public void RecycleBinOtherFileCodeAndMistakes()
     {
         Room();
-        Menu(5);
+        Clicks("Computer", 5);
         Do(RecycleBin, "click", "click");
         Assert.Equal("computer 2 / computer text 2", Viewer);
         Do("click");
@@ -58,19 +49,19 @@ public class ComputerTests : Play
         Do("click");
         Assert.Equal("closed", Viewer);
 
-        Menu(3);
+        Clicks("Computer", 3);
         Do(Database, "click", "click", "type wrong", "click");
         Assert.Equal("computer 3 / computer text 5", Viewer);
         Do("click");
         Assert.Equal("closed", Viewer);
 
-        Menu(3);
+        Clicks("Computer", 3);
         Do(Database, "click", "click", "type hgTWN", "press Return", "click", "click", "type CwX23b", "click");
         Assert.Equal("computer 4 / computer text 6", Viewer);
         Do("click");
         Assert.Equal("closed", Viewer);
 
-        Menu(3);
+        Clicks("Computer", 3);
         Do(Database, "click", "click", "type hgTWN", "click", "click", "click", "type nope", "click");
         Assert.Equal("computer 4 / computer text 5", Viewer);
         Do("click");
