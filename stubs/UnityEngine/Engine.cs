@@ -109,6 +109,17 @@ namespace UnityEngine
             }
         }
 
+        // Sets a shown value; true when it changed, so that the change is printed.
+        internal static bool Changed<T>(ref T field, T value)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return false;
+            }
+            field = value;
+            return true;
+        }
+
         internal static void Advance(Routine r)
         {
             if (!r.Steps.MoveNext() || !r.Owner.gameObject.activeInHierarchy)

@@ -103,9 +103,8 @@ namespace UnityEngine
             get => on;
             set
             {
-                if (on != value)
+                if (Engine.Changed(ref on, value))
                 {
-                    on = value;
                     Engine.Print($"{name}: {GetType().Name} {(value ? "enabled" : "disabled")}");
                 }
             }
@@ -296,9 +295,8 @@ namespace UnityEngine
             get => mode;
             set
             {
-                if (mode != value)
+                if (Engine.Changed(ref mode, value))
                 {
-                    mode = value;
                     Engine.Print($"mouse {(value == CursorLockMode.None ? "free" : "locked")}");
                 }
             }

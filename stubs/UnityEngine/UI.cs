@@ -11,9 +11,8 @@ namespace UnityEngine.UI
             get => shown;
             set
             {
-                if (shown != value)
+                if (Engine.Changed(ref shown, value))
                 {
-                    shown = value;
                     Engine.Print($"{name}: \"{value}\"");
                 }
             }
@@ -24,9 +23,8 @@ namespace UnityEngine.UI
             get => tint;
             set
             {
-                if (!tint.Equals(value))
+                if (Engine.Changed(ref tint, value))
                 {
-                    tint = value;
                     Engine.Print($"{name}: colour {value}");
                 }
             }
@@ -42,9 +40,8 @@ namespace UnityEngine.UI
             get => shown;
             set
             {
-                if (shown != value)
+                if (Engine.Changed(ref shown, value))
                 {
-                    shown = value;
                     Engine.Print($"{name}: sprite {value?.name}");
                 }
             }
