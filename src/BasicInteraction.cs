@@ -17,6 +17,12 @@ public class BasicInteraction : MonoBehaviour {
         gm = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameManager>();
     }
 
+    // The alarm clock is hidden while the alarm rings, perhaps in the middle of a view.
+    private void OnEnable()
+    {
+        currentStep = 0;
+    }
+
     // Update is called once per frame
     void Update () {
 

@@ -38,7 +38,7 @@ public class ChairCameraFollow : MonoBehaviour {
         }
         transform.rotation = Quaternion.Euler(0.0f, cameraPlayer.transform.eulerAngles.y + 180f, 0.0f);
 
-        deltaRotation = (transform.rotation.eulerAngles - lastRotation);
+        deltaRotation.y = Mathf.DeltaAngle(lastRotation.y, transform.rotation.eulerAngles.y);
         lastRotation = transform.rotation.eulerAngles;
     }
 }

@@ -62,15 +62,15 @@ public class ComputerInteraction : MonoBehaviour
                 GetComponent<AudioSource>().PlayOneShot(keyClick[pressSoundSelector]);
             }
             
-            // Backspace and appending are exclusive within a frame. Characters typed this frame
-            // are appended only while the field holds fewer than 5.
+            // Backspace and appending are exclusive within a frame. Characters typed this frame,
+            // less the backspace character, are appended only while the field holds fewer than 5.
             if(Input.GetKeyDown(KeyCode.Backspace) && databasePassField.text.Length > 0)
             {
                 databasePassField.text = databasePassField.text.Substring(0, databasePassField.text.Length - 1);
             }
             else if(databasePassField.text.Length < 5)
             {
-                databasePassField.text += Input.inputString;
+                databasePassField.text += Input.inputString.Replace("\b", "");
             }
         }
         else if(!acceptingDatabasePass && databasePassField.text != "")
@@ -93,7 +93,7 @@ public class ComputerInteraction : MonoBehaviour
             }
             else if(fileCodeField.text.Length < 6)
             {
-                fileCodeField.text += Input.inputString;
+                fileCodeField.text += Input.inputString.Replace("\b", "");
             }
         }
         else if(!acceptingFileCodePass && fileCodeField.text != "")
@@ -118,7 +118,7 @@ public class ComputerInteraction : MonoBehaviour
             gm.renderedText.text = desc[0];
             currentStep++;
         }
-        else if(Input.GetKeyDown(KeyCode.Mouse0) && gm.currentInteractable == name && !gm.inCutscene && (currentStep == 2 || (currentStep == 0 && compIsOn)))
+        else if(Input.GetKeyDown(KeyCode.Mouse0) && gm.currentInteractable == name && !gm.inCutscene && (currentStep == 2 || (currentStep == 0 && compIsOn && !gm.viewingImage)))
         {
             gm.viewingImage = true;
             gm.renderedImages.gameObject.SetActive(true);

@@ -50,7 +50,7 @@ public class SafeInteraction : MonoBehaviour
             }
             else if(safeCodeText.text.Length < 4)
             {
-                safeCodeText.text += Input.inputString;
+                safeCodeText.text += Input.inputString.Replace("\b", "");
             }
         }
         else if(!acceptingCode && safeCodeText.text != "ENTER CODE")

@@ -14,7 +14,7 @@ public class ComputerTests : Play
         Assert.True(Shown("Computer Canvas"));
         Assert.True(Shown("Computer Cursor"));
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
-        Do(Database, "click", "click", "type hgTWN", "click");
+        Do(Database, "click", "click", "press Backspace", "type hgTWN", "click");
         Assert.Equal("computer 3 / computer text 4", Viewer);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         Do("click", "click", "type FtV79d", "click");

@@ -8,18 +8,21 @@ public class EndingTests : Play
     public void AlarmRingsAfterTheDarkAndTurningItOffBringsTheFace()
     {
         Room();
+        Clicks("Alarm Clock", 2);
         Gm.roomDark = true;
         Do("wait 29.9");
         Assert.False(Shown("Alarm"));
         Do("wait 0.1");
         Assert.True(Shown("Alarm"));
         Assert.False(Shown("Alarm Clock"));
+        Assert.Equal("closed", Viewer);
         Clicks("Alarm", 4);
         Assert.False(Scenes.Objects["Alarm"].GetComponent<AudioSource>().enabled);
         Assert.False(Shown("Lamp"));
         Assert.True(Shown("Lamp Flicker"));
         Assert.False(Shown("Door"));
         Assert.True(Shown("..."));
+        Assert.Equal("closed", Clicks("Alarm Clock", 3)[2]);
     }
 
     [Fact]

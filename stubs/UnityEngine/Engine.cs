@@ -320,7 +320,15 @@ namespace UnityEngine
         public static float GetAxisRaw(string axis) => axis == "Mouse X" ? mouseX : axis == "Mouse Y" ? mouseY : 0;
 
         // The host's input for the next frame.
-        public static void Press(KeyCode key) => down.Add(key);
+        public static void Press(KeyCode key)
+        {
+            down.Add(key);
+            // Unity also types a backspace into inputString, as "\b".
+            if (key == KeyCode.Backspace)
+            {
+                inputString += '\b';
+            }
+        }
 
         public static void Type(char character) => inputString += character;
 

@@ -101,6 +101,13 @@ namespace UnityEngine
         internal const float Deg2Rad = System.MathF.PI / 180;
 
         public static float Abs(float f) => System.Math.Abs(f);
+
+        // The shortest turn from current to target, in degrees from -180 to 180.
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = ((target - current) % 360 + 360) % 360;
+            return delta > 180 ? delta - 360 : delta;
+        }
     }
 
     public static class Random
